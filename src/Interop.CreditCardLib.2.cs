@@ -193,5 +193,9 @@ namespace CreditCardLib
         public virtual extern void GetLastTransactionInfo([MarshalAs(UnmanagedType.Interface)] out ICreditCardInfo ppCardInfo, out int pTransactionType, out int pTransactionTime);
         public virtual extern void StartRegisterService([In, MarshalAs(UnmanagedType.IDispatch)] object pCardInfo, [In] int lTransID);
         public virtual extern void StartService([In, MarshalAs(UnmanagedType.IDispatch)] object pCardInfo, [In] int lTransID, [In] int lServiceID);
+
+        public virtual extern event _IGatewayEvents_OnTransactionCompleteEventHandler OnTransactionComplete;
+        public virtual extern event _IGatewayEvents_OnProgressChangeEventHandler OnProgressChange;
+        public virtual extern event _IGatewayEvents_OnOutpaymentEventHandler OnOutpayment;
     }
 }

@@ -58,6 +58,10 @@ namespace CreditCardLib
         public virtual extern void StartRegisterService([In, MarshalAs(UnmanagedType.IDispatch)] object pCardInfo, [In] int lTransID);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void StartService([In, MarshalAs(UnmanagedType.IDispatch)] object pCardInfo, [In] int lTransID, [In] int lServiceID);
+
+        public virtual extern event _IGatewayEvents_OnTransactionCompleteEventHandler OnTransactionComplete;
+        public virtual extern event _IGatewayEvents_OnProgressChangeEventHandler OnProgressChange;
+        public virtual extern event _IGatewayEvents_OnOutpaymentEventHandler OnOutpayment;
     }
 
     /// <summary>
@@ -148,6 +152,10 @@ namespace CreditCardLib
         public virtual extern void StartRegisterService([In, MarshalAs(UnmanagedType.IDispatch)] object pCardInfo, [In] int lTransID);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void StartService([In, MarshalAs(UnmanagedType.IDispatch)] object pCardInfo, [In] int lTransID, [In] int lServiceID);
+
+        public virtual extern event _IGatewayEvents_OnTransactionCompleteEventHandler OnTransactionComplete;
+        public virtual extern event _IGatewayEvents_OnProgressChangeEventHandler OnProgressChange;
+        public virtual extern event _IGatewayEvents_OnOutpaymentEventHandler OnOutpayment;
     }
 
     /// <summary>
@@ -175,6 +183,10 @@ namespace CreditCardLib
         public virtual extern void DebitCard([In, MarshalAs(UnmanagedType.IDispatch)] object pCardInfo, [In, MarshalAs(UnmanagedType.Currency)] decimal cyAmount, [In] int lTransID);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void ValidateCard([In, MarshalAs(UnmanagedType.IDispatch)] object pCardInfo, [In] int lTransID);
+
+        public virtual extern event _IGatewayEvents_OnTransactionCompleteEventHandler OnTransactionComplete;
+        public virtual extern event _IGatewayEvents_OnProgressChangeEventHandler OnProgressChange;
+        public virtual extern event _IGatewayEvents_OnOutpaymentEventHandler OnOutpayment;
     }
 
     /// <summary>
@@ -202,6 +214,10 @@ namespace CreditCardLib
         public virtual extern void DebitCard([In, MarshalAs(UnmanagedType.IDispatch)] object pCardInfo, [In, MarshalAs(UnmanagedType.Currency)] decimal cyAmount, [In] int lTransID);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void ValidateCard([In, MarshalAs(UnmanagedType.IDispatch)] object pCardInfo, [In] int lTransID);
+
+        public virtual extern event _IGatewayEvents_OnTransactionCompleteEventHandler OnTransactionComplete;
+        public virtual extern event _IGatewayEvents_OnProgressChangeEventHandler OnProgressChange;
+        public virtual extern event _IGatewayEvents_OnOutpaymentEventHandler OnOutpayment;
     }
 
     /// <summary>
@@ -265,6 +281,10 @@ namespace CreditCardLib
         public virtual extern void DebitCard([In, MarshalAs(UnmanagedType.IDispatch)] object pCardInfo, [In, MarshalAs(UnmanagedType.Currency)] decimal cyAmount, [In] int lTransID);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void ValidateCard([In, MarshalAs(UnmanagedType.IDispatch)] object pCardInfo, [In] int lTransID);
+
+        public virtual extern event _IGatewayEvents_OnTransactionCompleteEventHandler OnTransactionComplete;
+        public virtual extern event _IGatewayEvents_OnProgressChangeEventHandler OnProgressChange;
+        public virtual extern event _IGatewayEvents_OnOutpaymentEventHandler OnOutpayment;
     }
 
 }

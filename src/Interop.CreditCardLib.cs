@@ -50,6 +50,10 @@ namespace CreditCardLib
 
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         public virtual extern void ValidateCard([In] [MarshalAs(UnmanagedType.IDispatch)] object pCardInfo, [In] int lTransID);
+
+        public virtual extern event _IGatewayEvents_OnTransactionCompleteEventHandler OnTransactionComplete;
+        public virtual extern event _IGatewayEvents_OnProgressChangeEventHandler OnProgressChange;
+        public virtual extern event _IGatewayEvents_OnOutpaymentEventHandler OnOutpayment;
     }
 
     [GuidAttribute("2EBD9594-45A5-47F3-A439-4525A6CD193F")]
@@ -85,6 +89,10 @@ namespace CreditCardLib
 
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         public virtual extern void ValidateCard([In] [MarshalAs(UnmanagedType.IDispatch)] object pCardInfo, [In] int lTransID);
+
+        public virtual extern event _IGatewayEvents_OnTransactionCompleteEventHandler OnTransactionComplete;
+        public virtual extern event _IGatewayEvents_OnProgressChangeEventHandler OnProgressChange;
+        public virtual extern event _IGatewayEvents_OnOutpaymentEventHandler OnOutpayment;
     }
 
     [GuidAttribute("D24DDD3C-64C6-4678-BBA5-B7C2E9A8F605")]
@@ -149,6 +157,10 @@ namespace CreditCardLib
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         public virtual extern void StartService([In] [MarshalAs(UnmanagedType.IDispatch)] object pCardInfo, [In] int lTransID, [In] int lServiceID);
+
+        public virtual extern event _IGatewayEvents_OnTransactionCompleteEventHandler OnTransactionComplete;
+        public virtual extern event _IGatewayEvents_OnProgressChangeEventHandler OnProgressChange;
+        public virtual extern event _IGatewayEvents_OnOutpaymentEventHandler OnOutpayment;
     }
     
     [GuidAttribute("DBBDAD62-8C09-45F3-B189-9777EC1C8E47")]
@@ -219,5 +231,17 @@ namespace CreditCardLib
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispId(69)]
         public virtual extern bool GatewayServiceActivated([In] int lServiceID);
+
+        public virtual extern event _ICreditCardEvents_OnCardSwipedEventHandler OnCardSwiped;
+        public virtual extern event _ICreditCardEvents_OnTransactionBeginEventHandler OnTransactionBegin;
+        public virtual extern event _ICreditCardEvents_OnTransactionCompleteEventHandler OnTransactionComplete;
+        public virtual extern event _ICreditCardEvents_OnProgressChangeEventHandler OnProgressChange;
+        public virtual extern event _ISiteCashDeviceEvents_OnStatusChangeEventHandler OnStatusChange;
+        public virtual extern event _ISiteCashDeviceEvents_OnNewSessionSettingsAvailableEventHandler OnNewSessionSettingsAvailable;
+        public virtual extern event _ISiteCashMonetaryDeviceEvents_OnInpaymentEventHandler OnInpayment;
+        public virtual extern event _ISiteCashMonetaryDeviceEvents_OnOutpaymentEventHandler OnOutpayment;
+        public virtual extern event _ISiteCashMonetaryDeviceEvents_OnInpaymentFailedEventHandler OnInpaymentFailed;
+        public virtual extern event _ISiteCashMonetaryDeviceEvents_OnPullMoneyChangeEventHandler OnPullMoneyChange;
+        public virtual extern event _ISiteCashMonetaryDeviceEvents_OnBalanceChangedEventHandler OnBalanceChanged;
     }
 }
