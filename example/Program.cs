@@ -30,4 +30,15 @@ gateway.GetCardBalance(card, 3);
 
 events.OnProgressChange -= onProgress;
 events.OnTransactionComplete -= onComplete;
+
+StandInCreditCard reader = new StandInCreditCard(standIn);
+ICreditCard5 device = reader;
+_ICreditCardEvents_Event deviceEvents = ComEvents.Attach<_ICreditCardEvents_Event>(reader);
+deviceEvents.OnCardSwiped += pCardInfo => pCardInfo is ICreditCardInfo;
+deviceEvents.OnTransactionComplete += (TransID, ErrorTxt, Result) =>
+    Console.WriteLine($"Device transaction {TransID} complete: HRESULT 0x{Result:X8} {ErrorTxt}");
+object swiped = device.CreateCardInfo();
+Console.WriteLine($"Card swiped, accepted: {reader.SwipeCard(swiped)}");
+Console.WriteLine("Device debit 5.00:");
+device.DebitCard(swiped, 5.00m);
 gateway.Shutdown();
