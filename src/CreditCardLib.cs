@@ -59,43 +59,43 @@ namespace CreditCardLib
 
         public int m_dwCookie;
 
-        public bool OnCardSwiped(object cardData)
+        public bool OnCardSwiped(object pCardInfo)
         {
             // When no handler is attached the swipe is reported back as false, the same value a
             // handler returning false would give, so the device cannot tell "nobody listening"
             // from "rejected".
-            return m_OnCardSwipedDelegate != null && m_OnCardSwipedDelegate(cardData);
+            return m_OnCardSwipedDelegate != null && m_OnCardSwipedDelegate(pCardInfo);
         }
 
         /// <summary>
         /// The amount arrives as decimal and is passed on as is, with no rounding or range check
         /// here.
         /// </summary>
-        public void OnTransactionBegin(int transactionType, object cardData, decimal amount)
+        public void OnTransactionBegin(int TransID, object pCardInfo, decimal Amount)
         {
             if (m_OnTransactionBeginDelegate != null)
             {
-                m_OnTransactionBeginDelegate(transactionType, cardData, amount);
+                m_OnTransactionBeginDelegate(TransID, pCardInfo, Amount);
             }
         }
 
-        public void OnTransactionComplete(int result, string message, int code)
+        public void OnTransactionComplete(int TransID, string ErrorTxt, int Result)
         {
             if (m_OnTransactionCompleteDelegate != null)
             {
-                m_OnTransactionCompleteDelegate(result, message, code);
+                m_OnTransactionCompleteDelegate(TransID, ErrorTxt, Result);
             }
         }
 
         /// <summary>
-        /// The stage, current and total values are passed through unchecked; a total of 0 reaches
+        /// The lTransID, lCur and lMax values are passed through unchecked; an lMax of 0 reaches
         /// the handler unchanged, so any percentage worked out from them must guard the division.
         /// </summary>
-        public void OnProgressChange(int stage, int current, int total, string message)
+        public void OnProgressChange(int lTransID, int lCur, int lMax, string sStatusTxt)
         {
             if (m_OnProgressChangeDelegate != null)
             {
-                m_OnProgressChangeDelegate(stage, current, total, message);
+                m_OnProgressChangeDelegate(lTransID, lCur, lMax, sStatusTxt);
             }
         }
 
@@ -122,30 +122,30 @@ namespace CreditCardLib
         public int m_dwCookie;
 
         /// <summary>
-        /// The data, message and code values go to the handler exactly as received, even when null
-        /// or empty.
+        /// The pCreditCardInfo, ErrorTxt and hResult values go to the handler exactly as received,
+        /// even when null or empty.
         /// </summary>
-        public void OnTransactionComplete(int result, object data, string message, decimal amount, int code)
+        public void OnTransactionComplete(int lTransID, object pCreditCardInfo, string ErrorTxt, decimal cyAmount, int hResult)
         {
             if (m_OnTransactionCompleteDelegate != null)
             {
-                m_OnTransactionCompleteDelegate(result, data, message, amount, code);
+                m_OnTransactionCompleteDelegate(lTransID, pCreditCardInfo, ErrorTxt, cyAmount, hResult);
             }
         }
 
-        public void OnProgressChange(int stage, int current, int total, string message)
+        public void OnProgressChange(int lTransID, int lCur, int lMax, string sStatusTxt)
         {
             if (m_OnProgressChangeDelegate != null)
             {
-                m_OnProgressChangeDelegate(stage, current, total, message);
+                m_OnProgressChangeDelegate(lTransID, lCur, lMax, sStatusTxt);
             }
         }
 
-        public void OnOutpayment(decimal amount)
+        public void OnOutpayment(decimal acy_Amount)
         {
             if (m_OnOutpaymentDelegate != null)
             {
-                m_OnOutpaymentDelegate(amount);
+                m_OnOutpaymentDelegate(acy_Amount);
             }
         }
 
